@@ -90,7 +90,7 @@ public class JobTests
     [Fact]
     public void SpacePicksTheSeedUpAndPutsItBack()
     {
-        Play(1, "hold D 0.34", "press Space");
+        Play(1, "hold D 0.34", "hold Space 0.04");
         Seed seed = Find<Seed>();
         Assert.Equal("seedHidden", Layer("seed"));
         Assert.InRange(seed.seedType, 1, 4);
