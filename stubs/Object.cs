@@ -31,7 +31,7 @@ namespace UnityEngine
         }
 
         //removed at the end of the frame
-        public static void Destroy(Object obj)
+        public static void Destroy(GameObject obj)
         {
             Player.destroying.Add(obj);
         }
@@ -118,9 +118,10 @@ namespace UnityEngine
             List<T> found = new List<T>();
             foreach (GameObject o in Player.objects)
             {
-                if (o.transform.IsChildOf(transform) && o.GetComponent<T>() != null)
+                T c = o.GetComponent<T>();
+                if (c != null && o.transform.IsChildOf(transform))
                 {
-                    found.Add(o.GetComponent<T>());
+                    found.Add(c);
                 }
             }
             return found.ToArray();

@@ -11,7 +11,7 @@ namespace UnityEngine
         public static Action[] scenes; //the build order: each makes its scene's objects
         public static int scene, next = -1;
         public static List<GameObject> objects = new List<GameObject>();
-        internal static List<Object> destroying = new List<Object>();
+        internal static List<GameObject> destroying = new List<GameObject>();
         static List<(Component owner, IEnumerator routine, float resume)> routines = new List<(Component, IEnumerator, float)>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         static int frame;
@@ -60,12 +60,11 @@ namespace UnityEngine
                 }
             }
             Call("LateUpdate");
-            foreach (Object o in destroying)
+            foreach (GameObject g in destroying)
             {
-                GameObject g = o as GameObject;
                 foreach (GameObject child in objects.ToArray())
                 {
-                    if (g != null && child.transform.IsChildOf(g.transform))
+                    if (child.transform.IsChildOf(g.transform))
                     {
                         Gone(child);
                         objects.Remove(child);
@@ -93,10 +92,14 @@ namespace UnityEngine
 
         internal static void Awake(GameObject o)
         {
+            if (!o.activeInHierarchy)
+            {
+                return;
+            }
             foreach (Component c in o.components.ToArray())
             {
                 MonoBehaviour b = c as MonoBehaviour;
-                if (b != null && !b.awoken && o.activeInHierarchy)
+                if (b != null && !b.awoken)
                 {
                     b.awoken = true;
                     Send(b, "Awake");
@@ -174,9 +177,10 @@ namespace UnityEngine
                 {
                     rb.Step();
                 }
-                if (o.GetComponent<Collider2D>() != null)
+                Collider2D collider = o.GetComponent<Collider2D>();
+                if (collider != null)
                 {
-                    colliders.Add(o.GetComponent<Collider2D>());
+                    colliders.Add(collider);
                 }
             }
             for (int i = 0; i < colliders.Count; i++)
