@@ -27,7 +27,7 @@ public class rideFogenController : MonoBehaviour
     void Update()
     {
         //check if rigefod was interacted with, in correct timeframe and rigefod has not already been payed
-        if(Input.GetKeyDown("space") && inCollider && vogn.sælgeTid && !skatBetalt)
+        if(Input.GetKeyDown("space") && inCollider && vogn.sælgeTid && !skatBetalt && rigefodText.gameObject.activeSelf)
         {
             stats.HPStats -= skat;
             skatBetalt = true;

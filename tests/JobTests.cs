@@ -216,7 +216,8 @@ public class JobTests
     [Fact]
     public void TheRidefogedTakesTaxOrBeatsJeppeToDeath()
     {
-        Play(1, "hold A 1.2", "hold S 0.8", "wait 40");
+        //Space before it has come in pays nothing
+        Play(1, "hold A 1.2", "hold S 0.8", "wait 38.5", "press Space", "wait 1.5");
         rideFogenController foged = Find<rideFogenController>();
         string[] ask = foged.rigefodText.text.Split(' ');
         Assert.Equal("Betal", ask[0]);
