@@ -81,8 +81,8 @@ public static class Scenes
         GameObject drop = Prefab("waterDrop");
         Sprite(drop, "crops", 0.1f, 0.1f);
         string[] names = { "potato", "ubergine", "pumpkin", "strawberry" };
-        GameObject[] crops = new GameObject[4];
-        for (int i = 0; i < 4; i++)
+        GameObject[] crops = new GameObject[names.Length];
+        for (int i = 0; i < names.Length; i++)
         {
             crops[i] = Prefab(names[i]);
             crops[i].AddComponent<Animator>();
