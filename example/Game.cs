@@ -1,4 +1,4 @@
-// The start: plays the Unity player's part for the game, with typed commands for the keyboard and mouse
+// Runs the game: plays the Unity player's part, with typed commands for the keyboard and mouse
 // and a text rendering for the screen.
 using System;
 using System.Collections.Generic;
