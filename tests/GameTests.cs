@@ -8,8 +8,8 @@ using Xunit;
 //the engine's state is static: one test at a time
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-//each job played through the example's scenes, by typed commands
-public class JobTests
+//the game played through the example's scenes, by typed commands
+public class GameTests
 {
     static void Play(int scene, params string[] commands)
     {
